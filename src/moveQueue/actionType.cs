@@ -1,0 +1,10 @@
+namespace moveQueue
+{
+    public enum actionType
+    {
+        none,
+        move,
+        copy,
+        delete
+    }
+}

@@ -1,0 +1,9 @@
+namespace moveQueue
+{
+    public enum logPriority
+    {
+        Debug,
+        Standard,
+        Critical
+    }
+}

@@ -1,0 +1,9 @@
+namespace moveQueue
+{
+    public enum nameConflictActions
+    {
+        rename,
+        overwrite,
+        skip
+    }
+}

@@ -1,0 +1,9 @@
+namespace moveQueue
+{
+    public enum sortDirections
+    {
+        none,
+        asc,
+        desc
+    }
+}
