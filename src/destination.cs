@@ -35,6 +35,8 @@ namespace moveQueue
             }
             if (hotKeyToSet == null || hotKeyToSet.Length < 1)
             {
+                hotkey = null;
+                lvItem.SubItems[1].Text = getKeyString();
                 return;
             }
             hotkey = hotKeyToSet;
@@ -56,6 +58,8 @@ namespace moveQueue
             }
             if (sequenceToSet == null || sequenceToSet.Length < 1)
             {
+                sequence = null;
+                lvItem.SubItems[1].Text = getKeyString();
                 return;
             }
             sequence = sequenceToSet;

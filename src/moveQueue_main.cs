@@ -119,6 +119,7 @@ namespace moveQueue
                 firstHide = false;
             }
             this.Hide();
+            isActiveWindow = false; // Mono raises no Deactivate for a hidden window
         }
 
         public void showmoveQueue()
@@ -159,6 +160,7 @@ namespace moveQueue
 
             // em, on exit.
             currentSettings.saveSettings();
+            notifyIcon.Dispose(); // under Mono a tray icon whose menu was opened keeps the process alive
         }
 
 
@@ -364,7 +366,7 @@ namespace moveQueue
             foreach (string fileName in files)
             {
                 // cut off the directory and extension; drive letter and slashes
-                string toAdd = fileName.Substring(2, fileName.Length - 11);
+                string toAdd = Path.GetFileNameWithoutExtension(fileName);
 
                 // add to the combo box and select if needed
                 destComboBox.Items.Add(toAdd);
@@ -1077,6 +1079,7 @@ namespace moveQueue
         {
             // map the key to a string for dictionary lookup
             String keystroke = "";
+            e.Handled = false; // Mono's ListView has already marked letters handled for its type-ahead search
 
             // this cast seems to work both ways. nice!
             keystroke = ((Keys)e.KeyData).ToString();
