@@ -119,13 +119,12 @@ namespace moveQueue
                 firstHide = false;
             }
             this.Hide();
-            isActiveWindow = false; // Mono raises no Deactivate for a hidden window
         }
 
         public void showmoveQueue()
         {
             // dont bother if the form is already active
-            if (isActiveWindow) return;
+            if (isActiveWindow && Visible) return; // Mono may keep a hidden window active
 
             // bug fix- if already open and minimized, switching without setting to
             // normal wont take us back to normal size

@@ -7,6 +7,7 @@
 #include <fcntl.h>
 #include <limits.h>
 #include <stdint.h>
+#include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <sys/stat.h>
@@ -73,7 +74,7 @@ static int nextMatch(search *s, WIN32_FIND_DATA *data)
 
         memset(data, 0, sizeof *data);
         data->dwFileAttributes = S_ISDIR(st.stx_mode) ? FILE_ATTRIBUTE_DIRECTORY : FILE_ATTRIBUTE_NORMAL;
-        struct statx_timestamp created = (st.stx_mask & STATX_BTIME) ? st.stx_btime : st.stx_ctime;
+        struct statx_timestamp created = (st.stx_mask & STATX_BTIME) && st.stx_btime.tv_sec != 0 ? st.stx_btime : st.stx_ctime;
         data->ftCreationTime = toFileTime(created.tv_sec, created.tv_nsec);
         data->ftLastAccessTime = toFileTime(st.stx_atime.tv_sec, st.stx_atime.tv_nsec);
         data->ftLastWriteTime = toFileTime(st.stx_mtime.tv_sec, st.stx_mtime.tv_nsec);

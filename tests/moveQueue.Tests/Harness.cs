@@ -100,31 +100,25 @@ namespace moveQueue
         // answers the next dialog of type T that the program opens, inside its modal loop
         public static void whenShown<T>(Action<T> answer) where T : Form
         {
-            System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
-            poll.Tick += (sender, e) =>
-            {
-                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(form => form.Visible);
-                if (dialog == null)
-                {
-                    return;
-                }
-                poll.Stop();
-                answer(dialog);
-            };
-            poll.Start();
+            whenShown(form => form is T && form.Visible, form => answer((T)form));
         }
 
         // closes the next message box, as a person would with OK
         public static void dismissMessageBox()
         {
+            whenShown(form => form.GetType().Name.Contains("MessageBox"), form => form.Close());
+        }
+
+        private static void whenShown(Func<Form, bool> wanted, Action<Form> answer)
+        {
             System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
             poll.Tick += (sender, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name.Contains("MessageBox"));
-                if (box != null)
+                Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(wanted);
+                if (dialog != null)
                 {
                     poll.Stop();
-                    box.Close();
+                    answer(dialog);
                 }
             };
             poll.Start();
