@@ -36,9 +36,13 @@ namespace moveQueue
             {
                 File.WriteAllText(newFileName, "");
             }
-            else if (File.Exists(destinations.sanatizeString(listName) + ".destList"))
+            else
             {
-                File.Move(destinations.sanatizeString(listName) + ".destList", newFileName);
+                string oldFileName = destinations.sanatizeString(listName) + ".destList";
+                if (File.Exists(oldFileName))
+                {
+                    File.Move(oldFileName, newFileName);
+                }
             }
         }
     }
