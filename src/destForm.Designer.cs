@@ -119,7 +119,6 @@ namespace moveQueue
             // 
             // okBtn
             // 
-            this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okBtn.Location = new System.Drawing.Point(242, 130);
             this.okBtn.Name = "okBtn";
             this.okBtn.Size = new System.Drawing.Size(67, 23);

@@ -61,6 +61,7 @@ namespace moveQueue
                 this.DialogResult = DialogResult.None;
                 return;
             }
+            this.DialogResult = DialogResult.OK;
             actionType action = copyRadio.Checked ? actionType.copy : actionType.move;
 
             if (toEdit == null)

@@ -539,6 +539,7 @@ namespace moveQueue
 
         public void log(string toLog, logPriority priority = logPriority.Standard)
         {
+            if (InvokeRequired) { Invoke(new Action<string, logPriority>(log), toLog, priority); return; } // Mono does not pass a control change from another thread to the form's own
             bool notify = false;
             if (priority == logPriority.Critical) notify = true;
             if ((priority == logPriority.Debug) && (!settings.debugMode)) return;

@@ -37,7 +37,6 @@ namespace moveQueue
             // 
             // okBtn
             // 
-            this.okBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okBtn.Location = new System.Drawing.Point(142, 45);
             this.okBtn.Name = "okBtn";
             this.okBtn.Size = new System.Drawing.Size(67, 23);

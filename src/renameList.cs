@@ -18,10 +18,7 @@ namespace moveQueue
         protected virtual void okBtn_Click(object sender, EventArgs e)
         {
             newName = nameText.Text.Trim();
-            if (newName.Length < 1)
-            {
-                this.DialogResult = DialogResult.None;
-            }
+            this.DialogResult = newName.Length < 1 ? DialogResult.None : DialogResult.OK;
         }
     }
 }

@@ -90,5 +90,51 @@ namespace moveQueue
             destinations.load("renamed");
             Assert.Equal(target, destinations.hotkeys["F4"].destDir.FullName);
         }
+
+        // a wrong OK leaves the naming dialog open with what was typed, for a corrected OK
+        [Fact]
+        public void aWrongOkKeepsTheNamingDialogOpen()
+        {
+            string programFolder = newFolder();
+            string target = newFolder();
+            string missing = Path.Combine(target, "missing");
+            moveQueue form = start(programFolder);
+            string keptFolder = null, keptName = null;
+            System.Windows.Forms.Timer retry = null; // stopped, so that a dialog that closed leaves no poll behind
+
+            whenShown<destForm>(dialog =>
+            {
+                get<TextBox>(dialog, "folderText").Text = missing;
+                dismissMessageBox();
+                click(dialog, "okBtn");
+                retry = whenShown<destForm>(again =>
+                {
+                    keptFolder = get<TextBox>(again, "folderText").Text;
+                    get<TextBox>(again, "folderText").Text = target;
+                    click(again, "okBtn");
+                });
+            });
+            form.addNew();
+            retry.Stop();
+            Assert.Equal(missing, keptFolder);
+            Assert.Equal(target + "\t\t\n", File.ReadAllText(Path.Combine(programFolder, "(New).destList")));
+
+            whenShown<renameList>(dialog =>
+            {
+                get<TextBox>(dialog, "nameText").Text = " ";
+                click(dialog, "okBtn");
+                retry = whenShown<renameList>(again =>
+                {
+                    keptName = get<TextBox>(again, "nameText").Text;
+                    get<TextBox>(again, "nameText").Text = "renamed";
+                    click(again, "okBtn");
+                });
+            });
+            call(form, "renameListBtn_Click", null, EventArgs.Empty);
+            retry.Stop();
+            Assert.Equal(" ", keptName);
+            Assert.True(File.Exists(Path.Combine(programFolder, "renamed.destList")));
+            form.Dispose();
+        }
     }
 }

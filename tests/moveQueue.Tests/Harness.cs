@@ -98,9 +98,9 @@ namespace moveQueue
         }
 
         // answers the next dialog of type T that the program opens, inside its modal loop
-        public static void whenShown<T>(Action<T> answer) where T : Form
+        public static System.Windows.Forms.Timer whenShown<T>(Action<T> answer) where T : Form
         {
-            whenShown(form => form is T && form.Visible, form => answer((T)form));
+            return whenShown(form => form is T && form.Visible, form => answer((T)form));
         }
 
         // closes the next message box, as a person would with OK
@@ -109,7 +109,7 @@ namespace moveQueue
             whenShown(form => form.GetType().Name.Contains("MessageBox"), form => form.Close());
         }
 
-        private static void whenShown(Func<Form, bool> wanted, Action<Form> answer)
+        private static System.Windows.Forms.Timer whenShown(Func<Form, bool> wanted, Action<Form> answer)
         {
             System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
             poll.Tick += (sender, e) =>
@@ -122,6 +122,7 @@ namespace moveQueue
                 }
             };
             poll.Start();
+            return poll;
         }
 
         public static void click(Form dialog, string buttonName)
