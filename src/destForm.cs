@@ -58,7 +58,6 @@ namespace moveQueue
             if (folder.Length < 1 || !Directory.Exists(folder))
             {
                 MessageBox.Show("The destination folder does not exist: \"" + folder + "\"", "moveQueue");
-                this.DialogResult = DialogResult.None;
                 return;
             }
             this.DialogResult = DialogResult.OK;

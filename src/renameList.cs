@@ -18,7 +18,10 @@ namespace moveQueue
         protected virtual void okBtn_Click(object sender, EventArgs e)
         {
             newName = nameText.Text.Trim();
-            this.DialogResult = newName.Length < 1 ? DialogResult.None : DialogResult.OK;
+            if (newName.Length > 0)
+            {
+                this.DialogResult = DialogResult.OK;
+            }
         }
     }
 }
