@@ -1701,6 +1701,7 @@ namespace moveQueue
             {
                 destinations.rename(rename.newName);
                 destComboBox.Items[destComboBox.SelectedIndex] = rename.newName;
+                settings.lastDestinationList = rename.newName; // Mono raises no SelectedIndexChanged for a replaced item
             }
         }
 

@@ -86,6 +86,7 @@ namespace moveQueue
 
             Assert.False(File.Exists(Path.Combine(programFolder, "old.destList")));
             Assert.Equal("renamed", get<ComboBox>(form, "destComboBox").SelectedItem);
+            Assert.Equal("renamed", settings.lastDestinationList);
             form.Dispose();
             destinations.load("renamed");
             Assert.Equal(target, destinations.hotkeys["F4"].destDir.FullName);
