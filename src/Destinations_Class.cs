@@ -141,7 +141,7 @@ namespace moveQueue
                     }
                 }
                 catch (Exception)
-                { }
+                { continue; } // no folder: leave the row out, so that its hotkey and sequence are not registered
                 destination theDest = new destination(splitRow[0], action);
                 if (splitRow.Length == 3)
                 {
@@ -180,7 +180,7 @@ namespace moveQueue
             {
                 toWrite += dest.Value.getDirString() + "\t" + dest.Value.hotkey + "\t" + dest.Value.sequence + "\n";
             }
-            if (toWrite.Length < 1)
+            if (toWrite.Length < 1 && !File.Exists(listFileName))
             {
                 return;
             }

@@ -60,8 +60,16 @@ namespace moveQueue
                 MessageBox.Show("The destination folder does not exist: \"" + folder + "\"", "moveQueue");
                 return;
             }
-            this.DialogResult = DialogResult.OK;
             actionType action = copyRadio.Checked ? actionType.copy : actionType.move;
+
+            // the list holds each folder and action once (destinations.add throws on a second)
+            destination listed;
+            if (destinations.directories.TryGetValue(new destination(folder, action).getDirString(), out listed) && listed != toEdit)
+            {
+                MessageBox.Show("This destination is already in the list: \"" + folder + "\"", "moveQueue");
+                return;
+            }
+            this.DialogResult = DialogResult.OK;
 
             if (toEdit == null)
             {

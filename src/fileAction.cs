@@ -34,7 +34,7 @@ namespace moveQueue
                 case actionType.copy:
                     actionDesc = "[Copy] " + dest.destDir.FullName;
                     string checkForRequiredCorrection2 = dest.destDir.FullName + "\\" + theFile.findData.cFileName;
-                    if (File.Exists(checkForRequiredCorrection2))
+                    if (File.Exists(checkForRequiredCorrection2) || Directory.Exists(checkForRequiredCorrection2))
                     {
                         actionDesc = "[Copy] Duplicate/" + nameConflictAction.ToString() + " " + dest.destDir.FullName;
                     }

@@ -48,7 +48,7 @@ namespace moveQueue
             while ((File.Exists(goodName) || Directory.Exists(goodName)) && ++tries < MAX_TRIES)
             {
                 int dotPos = wantedName.LastIndexOf(".");
-                if (dotPos == -1)
+                if (dotPos == -1 || dotPos < wantedName.LastIndexOf('\\'))
                 {
                     dotPos = wantedName.Length;
                 }

@@ -27,6 +27,7 @@ namespace moveQueue
 
         private void log_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing) return; // an exit or shutdown does close it
             this.Hide();
             e.Cancel = true;
         }

@@ -588,7 +588,8 @@ namespace moveQueue
                 StreamWriter writer = new StreamWriter(pipeServer);
                 log("got a connection on the pipe, will read in data...", logPriority.Debug);
                 string commandArgs = reader.ReadLine();
-                showmoveQueue();
+                if (commandArgs == null) { pipeServer.Disconnect(); continue; } // the client left without a line
+                this.Invoke(new MethodInvoker(showmoveQueue));
 
                 // parse and act on command line args
                 if (commandArgs.Trim().Length != 0)
@@ -598,12 +599,13 @@ namespace moveQueue
                 }
 
                 // write back our window handle and return
-                log("sending handle over pipe: " + this.Handle.ToString(), logPriority.Debug);
-                pipeServer.WaitForPipeDrain();
+                string handle = (string)this.Invoke(new Func<string>(() => this.Handle.ToString()));
+                log("sending handle over pipe: " + handle, logPriority.Debug);
 
-                writer.WriteLine(this.Handle.ToString());
+                writer.WriteLine(handle);
                 writer.Flush();
                 pipeServer.Flush();
+                pipeServer.WaitForPipeDrain();
                 pipeServer.Disconnect();
 
                 log("pipeWorker iteration complete, looping...", logPriority.Debug);
@@ -621,7 +623,7 @@ namespace moveQueue
             // get comand line params and pass them along
             string commandArgs = "";
             foreach (string arg in Environment.GetCommandLineArgs())
-                commandArgs += arg + " ";
+                commandArgs += "\"" + arg + "\" ";
 
             processCommandLine(commandArgs.Trim());
         }
@@ -632,14 +634,14 @@ namespace moveQueue
             startIndex = commandLine.ToLower().IndexOf("-startlist=");
             if (startIndex != -1)
             {
-                string toSelect = commandLine.Substring(startIndex + 11);
+                string toSelect = commandLine.Substring(startIndex + 11).Split('"')[0];
                 selectList(toSelect);
             }
 
             startIndex = commandLine.ToLower().IndexOf("-startdir=");
             if (startIndex != -1)
             {
-                string toSelect = commandLine.Substring(startIndex + 10);
+                string toSelect = commandLine.Substring(startIndex + 10).Split('"')[0];
                 selectDir(toSelect);
             }
         }
@@ -1286,6 +1288,7 @@ namespace moveQueue
         // this is where it all comes together
         public void executeActions()
         {
+            if (fileHandler.IsBusy) return; // a file is still in hand (a run, or the last file of an aborted one)
             log("Executing action list...", logPriority.Standard);
             setExecuting(true);
             doOneAction();
@@ -1529,6 +1532,7 @@ namespace moveQueue
 
         public void addNew()
         {
+            if (destComboBox.SelectedIndex < 0) return; // no list to add to, as after Delete List
             destForm add = new destForm();
             DialogResult result = add.ShowDialog();
             if (result == DialogResult.OK)
@@ -1695,11 +1699,16 @@ namespace moveQueue
 
         private void renameListBtn_Click(object sender, EventArgs e)
         {
+            if (destComboBox.SelectedIndex < 0) return;
             renameList rename = new renameList(destComboBox.SelectedItem.ToString());
             DialogResult result = rename.ShowDialog();
             if (result == DialogResult.OK)
             {
-                destinations.rename(rename.newName);
+                if (!destinations.rename(rename.newName))
+                {
+                    log("Error: could not rename the list; a list named \"" + rename.newName + "\" already exists.", logPriority.Standard);
+                    return;
+                }
                 destComboBox.Items[destComboBox.SelectedIndex] = rename.newName;
                 settings.lastDestinationList = rename.newName; // Mono raises no SelectedIndexChanged for a replaced item
             }
@@ -1709,6 +1718,7 @@ namespace moveQueue
         {
             // only perform this on the user's action and not during any cleanup
             // the current list is shown, this deletes the file and forces a reload
+            if (destComboBox.SelectedIndex < 0) return;
             destListView.Items.Clear();
             destinations.delete();
             destComboBox.Items.RemoveAt(destComboBox.SelectedIndex);

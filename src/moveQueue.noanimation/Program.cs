@@ -42,7 +42,7 @@ namespace moveQueue
                 string[] commandLine = Environment.GetCommandLineArgs();
                 for (int i = 1; i < commandLine.Length; i++)
                 {
-                    cmdLine = cmdLine + commandLine[i] + " ";
+                    cmdLine = cmdLine + "\"" + commandLine[i] + "\" ";
                 }
 
                 cmdLine = cmdLine.Trim();

@@ -102,12 +102,14 @@ namespace moveQueue
                 {// set registry key for startup
                     RegistryKey Key = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
                     Key.SetValue("mainForm", "\"" + Application.ExecutablePath + "\" -starthidden", RegistryValueKind.String);
+                    Key.Close();
                 }
                 else
                 {// remove key (if it's there; unneeded error handling)
                     RegistryKey Key = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
 
                     Key.DeleteValue("mainForm", false);
+                    Key.Close();
                 }
             }
             catch (Exception except)
@@ -231,7 +233,7 @@ namespace moveQueue
             int secondsSince1970 = BitConverter.ToInt32(b, i + c_LinkerTimestampOffset);
             DateTime dt = new DateTime(1970, 1, 1, 0, 0, 0);
             dt = dt.AddSeconds(secondsSince1970);
-            dt = dt.AddHours(TimeZone.CurrentTimeZone.GetUtcOffset(dt).Hours);
+            dt = dt.Add(TimeZone.CurrentTimeZone.GetUtcOffset(dt));
             return dt;
         }
 
@@ -277,6 +279,7 @@ namespace moveQueue
         private void settings_FormClosing(object sender, FormClosingEventArgs e)
         {
             // don't close, that's too finalized. hide on formclosing instead
+            if (e.CloseReason != CloseReason.UserClosing) return; // an exit or shutdown does close it
             this.Hide();
             e.Cancel = true;
         }

@@ -51,8 +51,10 @@ namespace moveQueue
         {
             string programFolder = newFolder();
             string target = newFolder();
-            File.WriteAllText(Path.Combine(programFolder, "work.destList"), target + "\tF3\tx\n");
+            string blocked = makeFile(target, "file.txt", 1).Replace('\\', '/') + "/cannot"; // its folder cannot be made
+            File.WriteAllText(Path.Combine(programFolder, "work.destList"), target + "\tF3\tx\n" + blocked + "\tF5\t\n");
             moveQueue form = start(programFolder);
+            Assert.False(destinations.hotkeys.ContainsKey("F5"));
             get<ListView>(form, "destListView").Items[0].Selected = true;
 
             whenShown<destForm>(dialog =>
@@ -75,21 +77,46 @@ namespace moveQueue
             string programFolder = newFolder();
             string target = newFolder();
             File.WriteAllText(Path.Combine(programFolder, "old.destList"), target + "\tF4\t\n");
+            File.WriteAllText(Path.Combine(programFolder, "taken.destList"), "");
             moveQueue form = start(programFolder);
+            form.selectList("old");
 
-            whenShown<renameList>(dialog =>
+            Action<string> rename = name =>
             {
-                get<TextBox>(dialog, "nameText").Text = "renamed";
-                click(dialog, "okBtn");
-            });
-            call(form, "renameListBtn_Click", null, EventArgs.Empty);
+                whenShown<renameList>(dialog =>
+                {
+                    get<TextBox>(dialog, "nameText").Text = name;
+                    click(dialog, "okBtn");
+                });
+                call(form, "renameListBtn_Click", null, EventArgs.Empty);
+            };
+
+            // another list's name: nothing is renamed, and the log says so
+            rename("taken");
+            Assert.True(File.Exists(Path.Combine(programFolder, "old.destList")));
+            Assert.Equal("old", get<ComboBox>(form, "destComboBox").SelectedItem);
+            Assert.Contains("a list named \"taken\" already exists", logText(form));
+
+            rename("renamed");
 
             Assert.False(File.Exists(Path.Combine(programFolder, "old.destList")));
             Assert.Equal("renamed", get<ComboBox>(form, "destComboBox").SelectedItem);
             Assert.Equal("renamed", settings.lastDestinationList);
-            form.Dispose();
             destinations.load("renamed");
             Assert.Equal(target, destinations.hotkeys["F4"].destDir.FullName);
+
+            // Delete List leaves no list selected; a second Delete List, Rename List and Add Item then do nothing
+            call(form, "deleteListBtn_Click", null, EventArgs.Empty);
+            Assert.False(File.Exists(Path.Combine(programFolder, "renamed.destList")));
+            call(form, "deleteListBtn_Click", null, EventArgs.Empty);
+            call(form, "renameListBtn_Click", null, EventArgs.Empty);
+            bool asked = false;
+            System.Windows.Forms.Timer poll = whenShown<destForm>(dialog => { asked = true; click(dialog, "cancelBtn"); });
+            form.addNew();
+            poll.Stop();
+            Assert.False(asked);
+            Assert.True(File.Exists(Path.Combine(programFolder, "taken.destList")));
+            form.Dispose();
         }
 
         // a wrong OK leaves the naming dialog open with what was typed, for a corrected OK
@@ -119,6 +146,17 @@ namespace moveQueue
             retry.Stop();
             Assert.Equal(missing, keptFolder);
             Assert.Equal(target + "\t\t\n", File.ReadAllText(Path.Combine(programFolder, "(New).destList")));
+
+            whenShown<destForm>(dialog =>
+            {
+                get<TextBox>(dialog, "folderText").Text = target; // already in the list
+                dismissMessageBox();
+                click(dialog, "okBtn");
+                retry = whenShown<destForm>(again => click(again, "cancelBtn"));
+            });
+            form.addNew();
+            retry.Stop();
+            Assert.Single(destinations.directories);
 
             whenShown<renameList>(dialog =>
             {

@@ -1,5 +1,8 @@
+using System.Diagnostics;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using static moveQueue.Harness;
@@ -15,6 +18,11 @@ namespace moveQueue
             form.logger.showForm();
             click(form.logger, "clearBtn");
             Assert.Equal("Log Cleared.", logText(form));
+
+            // only a close by the user is turned into a hide; an exit or shutdown goes through
+            FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            call(form.logger, "OnFormClosing", exit);
+            Assert.False(exit.Cancel);
             form.Dispose();
         }
 
@@ -79,7 +87,47 @@ namespace moveQueue
             Assert.Equal(new[] { file }, column(form, 0));
             Assert.Contains("Error: bad list from command line: third", logText(form));
             Assert.Contains("Error: bad directory from command line: " + files + "/missing", logText(form));
+
+            // a second start hands each argument over in quotes
+            string spaced = Path.Combine(files, "with space");
+            string inSpaced = makeFile(spaced, "inner.txt", 1);
+            form.processCommandLine("\"-startlist=first\" \"-startdir=" + spaced + "\"");
+            Assert.Equal("first", lists.SelectedItem);
+            Assert.Equal(new[] { inSpaced }, column(form, 0));
             form.Dispose();
+        }
+
+        // the running program takes a later start's command line over its pipe and answers with its window
+        [Fact]
+        public void theRunningProgramAnswersOverThePipe()
+        {
+            string programFolder = newFolder();
+            string built = Path.GetDirectoryName(typeof(moveQueue).Assembly.Location);
+            foreach (string file in new[] { "moveQueue.exe", "moveQueue.exe.config", "libkernel32.so", "libuser32.so" })
+            {
+                File.Copy(Path.Combine(built, file), Path.Combine(programFolder, file));
+            }
+            string pipeName = "moveQueue.CommPipe.ht8x3sGEXaTYaus4MIJHFg3A6";
+            string socket = Path.Combine(Path.GetTempPath(), "CoreFxPipe_" + pipeName); // where Mono keeps the pipe
+            System.DateTime started = System.DateTime.UtcNow;
+            Process running = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(programFolder, "moveQueue.exe") + "\" -starthidden") { UseShellExecute = false });
+            try
+            {
+                pumpUntil(() => File.Exists(socket) && File.GetLastWriteTimeUtc(socket) > started);
+                NamedPipeClientStream pipe = new NamedPipeClientStream(".", pipeName, PipeDirection.InOut);
+                pipe.Connect(20000);
+                StreamWriter writer = new StreamWriter(pipe);
+                writer.WriteLine("\"-startdir=" + programFolder + "\"");
+                writer.Flush();
+                Task<string> reply = new StreamReader(pipe).ReadLineAsync();
+                Assert.True(reply.Wait(20000), "no answer over the pipe");
+                Assert.NotEqual(0L, long.Parse(reply.Result));
+                pipe.Close();
+            }
+            finally
+            {
+                running.Kill();
+            }
         }
     }
 }

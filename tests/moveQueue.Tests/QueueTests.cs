@@ -61,6 +61,7 @@ namespace moveQueue
             Assert.Equal(new[] { moveTarget, "[Copy] " + copyTarget, "Marked for Deletion" }, column(form, 4));
 
             form.executeActions();
+            call(form, "moveQueue_KeyDown", form, new KeyEventArgs(Keys.Control | Keys.E)); // again, while the first file is in hand
             pumpUntil(() => !form.executing);
             Assert.Equal(new[] { "[" + moved + "]", "[" + copied + "]", "[" + deleted + "]" }, column(form, 0));
             Assert.Equal(new[] { "Moved", "Copied", "Deleted!" }, column(form, 4));
@@ -95,6 +96,28 @@ namespace moveQueue
             Assert.Equal(atName, File.ReadAllText(Path.Combine(target, "same.txt")));
             Assert.Equal(atSecondName, File.Exists(Path.Combine(target, "same.2.txt")) ? File.ReadAllText(Path.Combine(target, "same.2.txt")) : null);
             Assert.Equal(rule == nameConflictActions.skip, File.Exists(Path.Combine(files, "same.txt")));
+            form.Dispose();
+        }
+
+        // the number goes into the file's name, not into a dotted folder name above it
+        [Fact]
+        public void aRenameOnConflictNumbersAFileWithNoExtension()
+        {
+            string files = newFolder();
+            string target = newFolder();
+            Assert.Contains(".", target);
+            string source = makeFile(files, "README", 1);
+            makeFile(target, "README", 2);
+            moveQueue form = start(newFolder());
+            form.selectDir(files);
+
+            select(form, source);
+            form.assignDestToSelected(new destination(target, actionType.copy));
+            form.executeActions();
+            pumpUntil(() => !form.executing);
+
+            Assert.Equal("Copied & Renamed", row(form, source).SubItems[4].Text);
+            Assert.Equal("x", File.ReadAllText(Path.Combine(target, "README.2")));
             form.Dispose();
         }
 

@@ -24,6 +24,9 @@ namespace moveQueue
             get<ComboBox>(window, "nameConfiltActionBox").SelectedIndex = 2;
             click(window, "okBtn");
             Assert.False(window.Visible);
+            FormClosingEventArgs exit = new FormClosingEventArgs(CloseReason.ApplicationExitCall, false);
+            call(window, "OnFormClosing", exit);
+            Assert.False(exit.Cancel);
             form.Dispose();
 
             start(programFolder).Dispose();
