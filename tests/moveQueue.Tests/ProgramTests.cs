@@ -2,7 +2,7 @@ using System.Diagnostics;
 using System.IO;
 using System.IO.Pipes;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static moveQueue.Harness;
@@ -119,9 +119,11 @@ namespace moveQueue
                 StreamWriter writer = new StreamWriter(pipe);
                 writer.WriteLine("\"-startdir=" + programFolder + "\"");
                 writer.Flush();
-                Task<string> reply = new StreamReader(pipe).ReadLineAsync();
-                Assert.True(reply.Wait(20000), "no answer over the pipe");
-                Assert.NotEqual(0L, long.Parse(reply.Result));
+                string reply = null;
+                Thread reading = new Thread(() => reply = new StreamReader(pipe).ReadLine()) { IsBackground = true };
+                reading.Start();
+                Assert.True(reading.Join(20000), "no answer over the pipe");
+                Assert.NotEqual(0L, long.Parse(reply));
                 pipe.Close();
             }
             finally
