@@ -1704,7 +1704,7 @@ namespace moveQueue
             DialogResult result = rename.ShowDialog();
             if (result == DialogResult.OK)
             {
-                if (!destinations.rename(rename.newName))
+                if (!destinations.rename(rename.newName) && rename.newName != destinations.listName) // an unchanged name renames nothing
                 {
                     log("Error: could not rename the list; a list named \"" + rename.newName + "\" already exists.", logPriority.Standard);
                     return;
