@@ -472,7 +472,7 @@ namespace moveQueue
             MenuItem ctl = sender as MenuItem;
             if (ctl != null)
             {
-                if (folderBrowser.ShowDialog() == DialogResult.OK)
+                if (folderBrowser.ShowDialog() == DialogResult.OK && Directory.Exists(folderBrowser.SelectedPath)) // Mono's browser can answer OK with no folder
                 {
                     destination dest = new destination(folderBrowser.SelectedPath, actionType.move);
                     foreach (ListViewItem item in fileList.SelectedItems)
@@ -488,7 +488,7 @@ namespace moveQueue
             MenuItem ctl = sender as MenuItem;
             if (ctl != null)
             {
-                if (folderBrowser.ShowDialog() == DialogResult.OK)
+                if (folderBrowser.ShowDialog() == DialogResult.OK && Directory.Exists(folderBrowser.SelectedPath)) // Mono's browser can answer OK with no folder
                 {
                     destination dest = new destination(folderBrowser.SelectedPath, actionType.copy);
                     foreach (ListViewItem item in fileList.SelectedItems)
@@ -1143,7 +1143,7 @@ namespace moveQueue
                     }
                 }
                 //pop the dialog box
-                else if (folderBrowser.ShowDialog() == DialogResult.OK)
+                else if (folderBrowser.ShowDialog() == DialogResult.OK && Directory.Exists(folderBrowser.SelectedPath)) // Mono's browser can answer OK with no folder
                 {
                     destination dest = new destination(folderBrowser.SelectedPath, actionType.move);
                     foreach (ListViewItem item in fileList.SelectedItems)

@@ -39,6 +39,9 @@ namespace moveQueue
             Assert.Equal("ab", get<Label>(form, "sequenceLbl").Text);
             press(form, Keys.Space);
             Assert.Equal("[Copy] " + target, row(form, second).SubItems[4].Text);
+            whenShown(dialog => dialog.Text == "Browse For Folder", dialog => dialog.AcceptButton.PerformClick()); // OK with no folder chosen
+            press(form, Keys.Space);
+            Assert.Equal("[Copy] " + target, row(form, second).SubItems[4].Text);
 
             destinations.load("(New)");
             Assert.Equal(actionType.copy, destinations.hotkeys["F2+ SHIFT"].action);

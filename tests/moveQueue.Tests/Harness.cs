@@ -109,7 +109,7 @@ namespace moveQueue
             whenShown(form => form.GetType().Name.Contains("MessageBox"), form => form.Close());
         }
 
-        private static System.Windows.Forms.Timer whenShown(Func<Form, bool> wanted, Action<Form> answer)
+        public static System.Windows.Forms.Timer whenShown(Func<Form, bool> wanted, Action<Form> answer)
         {
             System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
             poll.Tick += (sender, e) =>
