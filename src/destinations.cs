@@ -82,17 +82,17 @@ namespace moveQueue
 
         public static bool rename(string newName)
         {
-            string __newFileName = sanatizeString(newName) + ".destList";
-            if (File.Exists(__newFileName))
+            string newFileName = sanatizeString(newName) + ".destList";
+            if (File.Exists(newFileName))
             {
                 return false;
             }
             if (File.Exists(listFileName))
             {
-                File.Move(listFileName, __newFileName);
+                File.Move(listFileName, newFileName);
             }
             listName = newName;
-            listFileName = __newFileName;
+            listFileName = newFileName;
             return true;
         }
 
@@ -113,15 +113,14 @@ namespace moveQueue
             hotkeys.Clear();
             sequences.Clear();
             directories.Clear();
-            int numLoaded = 0;
             if (!File.Exists(listFileName))
             {
                 return 0;
             }
             string allFile = File.ReadAllText(listFileName);
-            foreach (string ___row in allFile.Split('\n'))
+            foreach (string line in allFile.Split('\n'))
             {
-                string row = ___row.Trim();
+                string row = line.Trim();
                 if (row.Length <= 1)
                 {
                     continue;
@@ -162,7 +161,6 @@ namespace moveQueue
                     }
                 }
                 destinations.add(theDest);
-                numLoaded++;
             }
 
             return directories.Count;

@@ -34,7 +34,7 @@ namespace moveQueue
             this.dismissBtn.TabIndex = 3;
             this.dismissBtn.Text = "Dismiss";
             this.dismissBtn.UseVisualStyleBackColor = true;
-            this.dismissBtn.Click += new System.EventHandler(this.button1_Click);
+            this.dismissBtn.Click += new System.EventHandler(this.dismissBtn_Click);
             // 
             // logList
             // 
@@ -52,7 +52,7 @@ namespace moveQueue
             this.logList.TabIndex = 2;
             this.logList.UseCompatibleStateImageBehavior = false;
             this.logList.View = System.Windows.Forms.View.Details;
-            this.logList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listView1_KeyDown);
+            this.logList.KeyDown += new System.Windows.Forms.KeyEventHandler(this.logList_KeyDown);
             // 
             // dateTimeHeader
             // 

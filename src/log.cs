@@ -20,7 +20,7 @@ namespace moveQueue
             InitializeComponent();
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void dismissBtn_Click(object sender, EventArgs e)
         {
             this.Hide();
         }
@@ -66,7 +66,7 @@ namespace moveQueue
             this.TopMost = false;
         }
 
-        private void listView1_KeyDown(object sender, KeyEventArgs e)
+        private void logList_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyData == (Keys.Control | Keys.C))
             {

@@ -1325,34 +1325,34 @@ namespace moveQueue
         // this is its own function that fires on a queued thread
         private void fileHandler_DoWork(object sender, DoWorkEventArgs e)
         {
-            fileAction theFile = (fileAction)e.Argument;
-            log("Executing "+ theFile.type.ToString() +" action on: " + theFile.theFile.fullPath, logPriority.Standard);
+            fileAction action = (fileAction)e.Argument;
+            log("Executing "+ action.type.ToString() +" action on: " + action.theFile.fullPath, logPriority.Standard);
             try
             {
                 // do the file action and mark the result
-                switch (theFile.type)
+                switch (action.type)
                 { 
                     case actionType.delete:
-                        theFile.actionResult = theFile.theFile.delete();
-                        e.Result = theFile;
+                        action.actionResult = action.theFile.delete();
+                        e.Result = action;
                         break;
                     case actionType.move:
-                        string moveName = theFile.dest.destDir.FullName + "\\" + theFile.theFile.findData.cFileName;
-                        theFile.actionResult = theFile.theFile.moveTo(moveName, settings.nameConflictAction);
-                        e.Result = theFile;
+                        string moveName = action.dest.destDir.FullName + "\\" + action.theFile.findData.cFileName;
+                        action.actionResult = action.theFile.moveTo(moveName, settings.nameConflictAction);
+                        e.Result = action;
                         break;
                     case actionType.copy:
-                        string copyName = theFile.dest.destDir.FullName + "\\" + theFile.theFile.findData.cFileName;
-                        theFile.actionResult = theFile.theFile.copyTo(copyName, settings.nameConflictAction);
-                        e.Result = theFile;
+                        string copyName = action.dest.destDir.FullName + "\\" + action.theFile.findData.cFileName;
+                        action.actionResult = action.theFile.copyTo(copyName, settings.nameConflictAction);
+                        e.Result = action;
                         break;
                 }
             }
             catch (Exception ex)
             {
                 // main thread will take care of cleaning up; log it here, ensure main thread is in control
-                theFile.actionResult = "Action failed: " + ex.ToString();
-                e.Result = theFile;
+                action.actionResult = "Action failed: " + ex.ToString();
+                e.Result = action;
             }
         }
 
