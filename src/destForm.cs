@@ -37,7 +37,7 @@ namespace moveQueue
         // the same form that moveQueue.fileList_KeyDown looks the key up by
         private void hotkeyText_KeyDown(object sender, KeyEventArgs e)
         {
-            hotkeyText.Text = ((Keys)e.KeyData).ToString().ToUpper().Replace(",", "+");
+            hotkeyText.Text = e.KeyData.ToString().ToUpper().Replace(",", "+");
             e.Handled = e.SuppressKeyPress = true;
         }
 

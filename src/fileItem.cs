@@ -28,8 +28,8 @@ namespace moveQueue
                 this.isDir = false;
                 fileSize = (long)findData.nFileSizeHigh * 4294967296 + findData.nFileSizeLow;
             }
-            cTime = DateTimeOffset.FromFileTime((long)findData.ftCreationTime).ToString("yyyy-MM-dd  HH:mm:ss");
-            mTime = DateTimeOffset.FromFileTime((long)findData.ftLastWriteTime).ToString("yyyy-MM-dd  HH:mm:ss");
+            cTime = DateTimeOffset.FromFileTime(findData.ftCreationTime).ToString("yyyy-MM-dd  HH:mm:ss");
+            mTime = DateTimeOffset.FromFileTime(findData.ftLastWriteTime).ToString("yyyy-MM-dd  HH:mm:ss");
             fileCounter = count;
         }
         public string getSizeString()

@@ -630,8 +630,7 @@ namespace moveQueue
 
         public void processCommandLine(string commandLine)
         {
-            int startIndex = -1;
-            startIndex = commandLine.ToLower().IndexOf("-startlist=");
+            int startIndex = commandLine.ToLower().IndexOf("-startlist=");
             if (startIndex != -1)
             {
                 string toSelect = commandLine.Substring(startIndex + 11).Split('"')[0];
@@ -1079,12 +1078,9 @@ namespace moveQueue
 
         private void fileList_KeyDown(object sender, KeyEventArgs e)
         {
-            // map the key to a string for dictionary lookup
-            String keystroke = "";
             e.Handled = false; // Mono's ListView has already marked letters handled for its type-ahead search
-
-            // this cast seems to work both ways. nice!
-            keystroke = ((Keys)e.KeyData).ToString();
+            // map the key to a string for dictionary lookup
+            String keystroke = e.KeyData.ToString();
 
             // convert from 1+Shift between a plus and comma for the windows form to our regex keystroke storage
             keystroke = keystroke.ToUpper().Replace(",","+");
@@ -1186,23 +1182,23 @@ namespace moveQueue
             {
                 // interpret the valid key presses to add to the selection sequence
                 char newValue = '\0';
-                if ((!e.Shift) && (e.KeyValue >= 65) && (e.KeyValue <= 90))
+                if ((!e.Shift) && (e.KeyCode >= Keys.A) && (e.KeyCode <= Keys.Z))
                 {
                     // lowercase; shift 000000
                     // uppercase; start 0100000 also ascii /32 (common 8 bit courier char-sets as integers)
                     newValue = (char)(e.KeyValue + 32);
                 }
-                if ((e.Shift) && (e.KeyValue >= 65) && (e.KeyValue <= 90))
+                if ((e.Shift) && (e.KeyCode >= Keys.A) && (e.KeyCode <= Keys.Z))
                 {
                     newValue = (char)e.KeyValue;
                 }
 
                 // validate the digit range
-                if ((e.KeyValue >= 48) && (e.KeyValue <= 57))
+                if ((e.KeyCode >= Keys.D0) && (e.KeyCode <= Keys.D9))
                     newValue = (char)e.KeyValue;
 
                 // validate numpad range
-                if ((e.KeyValue >= 96) && (e.KeyValue <= 105))
+                if ((e.KeyCode >= Keys.NumPad0) && (e.KeyCode <= Keys.NumPad9))
                 {
                     // convert the keys 0123456789 above their ascii since theres no shift
                     newValue = (char)(e.KeyValue-48);
@@ -1508,14 +1504,14 @@ namespace moveQueue
                 fileList.Width -= destListGB.Width+5;
                 destListGB.Height = fileList.Location.Y - destListGB.Location.Y + fileList.Height;
 
-                destListGB.Anchor = (AnchorStyles)(((int)AnchorStyles.Top) | ((int)AnchorStyles.Bottom) | ((int)AnchorStyles.Right));
+                destListGB.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
                 renameListBtn.Visible = deleteListBtn.Visible = addDestBtn.Visible = removeDestBtn.Visible = true;
             }
             else
             {
                 showDestList.Text = "Show";
 
-                destListGB.Anchor = (AnchorStyles)(((int)AnchorStyles.Top) | ((int)AnchorStyles.Right));
+                destListGB.Anchor = AnchorStyles.Top | AnchorStyles.Right;
                 fileList.Width = this.Width - 18;
                 destListGB.Height = chooseFilesGB.Height;
                 renameListBtn.Visible = deleteListBtn.Visible = addDestBtn.Visible = removeDestBtn.Visible = false;

@@ -13,13 +13,13 @@ namespace moveQueue
 
             if (size >= 1099511627776)
             {
-                tempSize = tempSize / (double)1099511627776;
+                tempSize = tempSize / 1099511627776;
                 friendlySize = " TB";
                 formatPrecision = "N4";
             }
             else if (size >= 1073741824)
             {
-                tempSize = tempSize / (double)1073741824;
+                tempSize = tempSize / 1073741824;
                 friendlySize = " GB";
                 formatPrecision = "N3";
             }
