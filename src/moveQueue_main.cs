@@ -1161,7 +1161,10 @@ namespace moveQueue
                     copyStr += item.SubItems[0].Text + Environment.NewLine;
                 }
 
-                Clipboard.SetText(copyStr);
+                if (copyStr.Length > 0)
+                {
+                    Clipboard.SetText(copyStr);
+                }
                 clearSeq();
                 e.Handled = e.SuppressKeyPress = true;
             }

@@ -135,6 +135,11 @@ namespace moveQueue
             press(form, Keys.Control | Keys.C);
             string[] copiedLines = Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(new HashSet<string> { first, second }, new HashSet<string>(copiedLines));
+
+            select(form);
+            press(form, Keys.Control | Keys.C);
+            Assert.False(form.IsDisposed);
+            Assert.Equal(copiedLines, Clipboard.GetText().Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries));
             form.Dispose();
         }
     }
